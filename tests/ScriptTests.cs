@@ -15,14 +15,13 @@ public class ScriptTests
         Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
     }
 
-    static GameObject Launch(int checkTutorial)
+    static void Launch(int checkTutorial)
     {
         PlayerPrefs.SetInt("CheckTutorial", checkTutorial);
         new GameObject("DataManager").AddComponent<DataManager>();
         GameObject game = new GameObject("InitGame");
         game.AddComponent<InitGame>();
         game.SendMessage("Start");
-        return game;
     }
 
     [Fact]

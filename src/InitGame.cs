@@ -8,14 +8,14 @@ public class InitGame : MonoBehaviour
 
 
     /// <summary>
-    /// Music and sound are forced on at every launch, not only on the first run.
+    /// Music and sound start on, and keep the player's own choice on later launches.
     /// </summary>
     void Awake()
     {
         Instance = this;
         //声音数据存储
-        PlayerPrefs.SetInt("Music", 1);
-        PlayerPrefs.SetInt("Sound", 1);
+        PlayerPrefs.SetInt("Music", PlayerPrefs.GetInt("Music", 1));
+        PlayerPrefs.SetInt("Sound", PlayerPrefs.GetInt("Sound", 1));
     }
 
     // Use this for initialization

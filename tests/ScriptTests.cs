@@ -25,14 +25,17 @@ public class ScriptTests
     }
 
     [Fact]
-    public void EveryLaunchTurnsMusicAndSoundOn()
+    public void MusicAndSoundStartOnAndKeepThePlayersChoice()
     {
-        PlayerPrefs.SetInt("Music", 0);
-        PlayerPrefs.SetInt("Sound", 0);
         InitGame game = new GameObject("InitGame").AddComponent<InitGame>();
         Assert.Same(game, InitGame.Instance);
         Assert.Equal(1, PlayerPrefs.GetInt("Music"));
         Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
+        PlayerPrefs.SetInt("Music", 0);
+        PlayerPrefs.SetInt("Sound", 0);
+        new GameObject("InitGame").AddComponent<InitGame>();
+        Assert.Equal(0, PlayerPrefs.GetInt("Music"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
     }
 
     [Fact]

@@ -155,9 +155,9 @@ namespace UnityEngine
             values[key] = value;
         }
 
-        public static int GetInt(string key)
+        public static int GetInt(string key, int defaultValue = 0)
         {
-            return values.TryGetValue(key, out object value) && value is int i ? i : 0;
+            return values.TryGetValue(key, out object value) && value is int i ? i : defaultValue;
         }
 
         public static float GetFloat(string key)

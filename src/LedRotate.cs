@@ -10,7 +10,7 @@ public class LedRotate : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        angleZStart = transform.eulerAngles.z; ;//四元数转欧拉角
+        angleZStart = transform.eulerAngles.z;//四元数转欧拉角
     }
 
     // Update is called once per frame

@@ -140,12 +140,12 @@ public class InitGame : MonoBehaviour
 
     /// <summary>
     /// File.CreateText replaces any existing file, so each run writes a fresh copy rather than
-    /// appending, whatever the parameter name suggests.
+    /// appending.
     /// </summary>
-    void CreateFileText(string appendString, string filename, int level)
+    void CreateFileText(string text, string filename, int level)
     {
         System.IO.TextWriter tw = System.IO.File.CreateText(Application.persistentDataPath + filename + level + ".txt");
-        tw.WriteLine(appendString);
+        tw.WriteLine(text);
         tw.Close();
 
         Debug.Log("开始写入文件：+" + Application.persistentDataPath + filename + level + ".txt");
